@@ -1,4 +1,3 @@
-using BufTranslationLibrary;
 using LanguageXML;
 using System.Collections;
 using System.Windows.Forms;

@@ -24,7 +24,7 @@ namespace DashboardApp
         private void ReleaseForm_Load(object sender, EventArgs e)
         {
             SetItemName();
-            SetDiskInfo(DiskInfoCollection);
+            SetDiskInfo(diskListView, Language, DiskInfoCollection);
         }
 
         private void SetItemName()
@@ -43,9 +43,9 @@ namespace DashboardApp
         /// <summary>
         /// Builds one row per disk in collection order. SubItems[0].Tag holds a state code: 0
         /// normal, 1 powered on, 2 powered off, 3 removed while good, 4 error, 5 removed while in
-        /// error, 6 any other status.
+        /// error, 6 any other status. MainForm fills its disk list with this too.
         /// </summary>
-        private void SetDiskInfo(DiskInfoCollection diskInfoCollection)
+        internal static void SetDiskInfo(ListView diskListView, LanguageXML.CLanguage Language, DiskInfoCollection diskInfoCollection)
         {
             for (int i = 0; i < diskInfoCollection.Items.Count; i++)
             {
