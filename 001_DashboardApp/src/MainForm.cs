@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
@@ -20,6 +21,7 @@ namespace DashboardApp
 
         private bool bAdminUser;
         private DiskInfoCollection diskInfoCollection;
+        private List<InfoForm.EiDispInfo> eiDispInfoList = new List<InfoForm.EiDispInfo>();
         private DiskListViewItemComparer diskComparer = new DiskListViewItemComparer();
         private NetworkListViewItemComparer networkComparer = new NetworkListViewItemComparer();
 
@@ -28,6 +30,11 @@ namespace DashboardApp
             InitializeComponent();
             this.bAdminUser = bAdminUser;
             this.Language = Language;
+            this.Icon = Properties.Resources.icon_WS_RZ_master;
+            diskImageList.Images.Add(Properties.Resources.icon_check_small);
+            diskImageList.Images.Add(Properties.Resources.icon_error_small);
+            networkImageList.Images.Add(Properties.Resources.icon_link_up);
+            networkImageList.Images.Add(Properties.Resources.icon_link_down);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -35,6 +42,8 @@ namespace DashboardApp
             SetItemName();
             diskListView.ListViewItemSorter = diskComparer;
             networkListView.ListViewItemSorter = networkComparer;
+            optionButton.Enabled = bAdminUser;
+            removeButton.Enabled = bAdminUser;
             LoadDiskInfo();
             LoadNetworkInfo();
         }
@@ -44,6 +53,10 @@ namespace DashboardApp
             this.Text = Language.GetLangText("MAIN_TITLE");
             diskLabel.Text = Language.GetLangText("DISK_LIST");
             networkLabel.Text = Language.GetLangText("NETWORK_LIST");
+            infoButton.Text = Language.GetLangText("INFO_TITLE");
+            smartButton.Text = Language.GetLangText("SMART_TITLE");
+            optionButton.Text = Language.GetLangText("OPTION_DISK");
+            removeButton.Text = Language.GetLangText("REMOVE_TITLE");
             closeButton.Text = Language.GetLangText("CLOSE");
             diskListView.Columns[0].Text = Language.GetLangText("STATE");
             diskListView.Columns[1].Text = Language.GetLangText("DISK");
@@ -59,20 +72,105 @@ namespace DashboardApp
         }
 
         /// <summary>
-        /// Asks the service for the disks and lists them with the rows RemoveForm builds. With no
-        /// service answering, the list stays empty.
+        /// Asks the service for the disks and lists them with the rows RemoveForm builds, and makes
+        /// one notice per disk in error. With no service answering, both stay empty.
         /// </summary>
         private void LoadDiskInfo()
         {
             diskListView.Items.Clear();
+            eiDispInfoList.Clear();
             diskInfoCollection = DashboardCommand.GetDiskInfo();
             if (diskInfoCollection == null)
             {
                 Logger.Error("No disk information from the service.");
-                return;
             }
-            NeedTermCommand = true;
-            RemoveForm.SetDiskInfo(diskListView, Language, diskInfoCollection);
+            else
+            {
+                NeedTermCommand = true;
+                RemoveForm.SetDiskInfo(diskListView, Language, diskInfoCollection);
+                for (int i = 0; i < diskInfoCollection.Items.Count; i++)
+                {
+                    if (diskInfoCollection.Items[i].DiskStatus == SystemStatus.SS_ERROR)
+                    {
+                        // Disk numbers are 1-based, as in the Disk column.
+                        InfoForm.EiDispInfo eiDispInfo = new InfoForm.EiDispInfo();
+                        eiDispInfo.strHtmlFileName = "disk_error.html";
+                        eiDispInfo.listParam.Add((i + 1).ToString());
+                        eiDispInfo.strButtonText = Language.GetLangText("SMART_TITLE");
+                        eiDispInfo.eiDelegate = ShowSmartForm;
+                        eiDispInfo.nDelegateParam = i + 1;
+                        eiDispInfoList.Add(eiDispInfo);
+                    }
+                }
+            }
+            infoButton.Enabled = eiDispInfoList.Count > 0;
+        }
+
+        /// <summary>
+        /// Opens the S.M.A.R.T. dialog over every disk the service gave; nDisk is the disk of the
+        /// notice that asks for it, 0 from the main window.
+        /// </summary>
+        private bool ShowSmartForm(int nDisk)
+        {
+            using (SmartForm smartForm = new SmartForm())
+            {
+                smartForm.Language = Language;
+                smartForm.MaxDisk = diskInfoCollection == null ? 0 : (uint)diskInfoCollection.Items.Count;
+                smartForm.ShowDialog(this);
+            }
+            return true;
+        }
+
+        private void infoButton_Click(object sender, EventArgs e)
+        {
+            using (InfoForm infoForm = new InfoForm())
+            {
+                infoForm.Language = Language;
+                infoForm.EiDispInfoList = eiDispInfoList;
+                infoForm.ShowDialog(this);
+            }
+        }
+
+        private void smartButton_Click(object sender, EventArgs e)
+        {
+            ShowSmartForm(0);
+        }
+
+        /// <summary>
+        /// Shows the options as the service holds them, and sends them back only on OK.
+        /// </summary>
+        private void optionButton_Click(object sender, EventArgs e)
+        {
+            bool bShutdown;
+            bool bPowerOff;
+            DashboardCommand.GetDiskOption(out bShutdown, out bPowerOff);
+            using (DiskOptionForm diskOptionForm = new DiskOptionForm())
+            {
+                diskOptionForm.Language = Language;
+                diskOptionForm.bShutdown = bShutdown;
+                diskOptionForm.bPowerOff = bPowerOff;
+                if (diskOptionForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    DashboardCommand.SetDiskOption(diskOptionForm.bShutdown, diskOptionForm.bPowerOff);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sends the disks checked in the dialog to the service, then lists the disks again.
+        /// </summary>
+        private void removeButton_Click(object sender, EventArgs e)
+        {
+            using (RemoveForm removeForm = new RemoveForm())
+            {
+                removeForm.Language = Language;
+                removeForm.DiskInfoCollection = diskInfoCollection ?? new DiskInfoCollection();
+                if (removeForm.ShowDialog(this) == DialogResult.OK)
+                {
+                    DashboardCommand.RemoveDisk(removeForm.CheckedIndexes);
+                    LoadDiskInfo();
+                }
+            }
         }
 
         /// <summary>
@@ -102,6 +200,7 @@ namespace DashboardApp
                         bLinkUp && adapter.Speed > 0 ? (adapter.Speed / 1000000) + " Mbps" : "" });
                 item.SubItems[0].Tag = bLinkUp ? 0 : 1;
                 item.SubItems[1].Tag = i + 1;
+                item.ImageIndex = bLinkUp ? 0 : 1;
                 item.Tag = i;
                 networkListView.Items.Add(item);
                 i++;

@@ -30,49 +30,54 @@ namespace DashboardService
             bool bPowerOff = false;
             Console.WriteLine("Listening on " + DashboardCommand.PIPE_NAME);
 
+            // The next instance is opened before the current one closes, so that a client that
+            // connects in between is not refused.
+            NamedPipeServerStream pipe = new NamedPipeServerStream(DashboardCommand.PIPE_NAME, PipeDirection.InOut,
+                    NamedPipeServerStream.MaxAllowedServerInstances);
             while (true)
             {
-                using (NamedPipeServerStream pipe = new NamedPipeServerStream(DashboardCommand.PIPE_NAME, PipeDirection.InOut))
+                pipe.WaitForConnection();
+                NamedPipeServerStream next = new NamedPipeServerStream(DashboardCommand.PIPE_NAME, PipeDirection.InOut,
+                        NamedPipeServerStream.MaxAllowedServerInstances);
+                string command = new StreamReader(pipe).ReadLine() ?? "";
+                Console.WriteLine(command);
+                string[] words = command.Split(' ');
+                string reply = DashboardCommand.REPLY_OK;
+                switch (words[0])
                 {
-                    pipe.WaitForConnection();
-                    string command = new StreamReader(pipe).ReadLine() ?? "";
-                    Console.WriteLine(command);
-                    string[] words = command.Split(' ');
-                    string reply = DashboardCommand.REPLY_OK;
-                    switch (words[0])
-                    {
-                        case DashboardCommand.CMD_GET_DISK_INFO:
-                            StringWriter xml = new StringWriter();
-                            serializer.Serialize(xml, disks);
-                            reply = xml.ToString();
-                            break;
-                        case DashboardCommand.CMD_REMOVE_DISK:
-                            foreach (int index in words[1].Split(',').Select(int.Parse))
-                            {
-                                disks.Items[index].DiskConnected = false;
-                            }
-                            break;
-                        case DashboardCommand.CMD_GET_DISK_OPTION:
-                            reply = bShutdown + " " + bPowerOff;
-                            break;
-                        case DashboardCommand.CMD_SET_DISK_OPTION:
-                            bShutdown = bool.Parse(words[1]);
-                            bPowerOff = bool.Parse(words[2]);
-                            break;
-                        case DashboardCommand.CMD_TERMINATE:
-                            break;
-                        default:
-                            reply = "UNKNOWN";
-                            break;
-                    }
-                    StreamWriter writer = new StreamWriter(pipe);
-                    writer.Write(reply);
-                    writer.Flush();
-                    if (words[0] == DashboardCommand.CMD_TERMINATE)
-                    {
-                        return 0;
-                    }
+                    case DashboardCommand.CMD_GET_DISK_INFO:
+                        StringWriter xml = new StringWriter();
+                        serializer.Serialize(xml, disks);
+                        reply = xml.ToString();
+                        break;
+                    case DashboardCommand.CMD_REMOVE_DISK:
+                        foreach (int index in words[1].Split(',').Select(int.Parse))
+                        {
+                            disks.Items[index].DiskConnected = false;
+                        }
+                        break;
+                    case DashboardCommand.CMD_GET_DISK_OPTION:
+                        reply = bShutdown + " " + bPowerOff;
+                        break;
+                    case DashboardCommand.CMD_SET_DISK_OPTION:
+                        bShutdown = bool.Parse(words[1]);
+                        bPowerOff = bool.Parse(words[2]);
+                        break;
+                    case DashboardCommand.CMD_TERMINATE:
+                        break;
+                    default:
+                        reply = "UNKNOWN";
+                        break;
                 }
+                StreamWriter writer = new StreamWriter(pipe);
+                writer.Write(reply);
+                writer.Flush();
+                pipe.Dispose();
+                if (words[0] == DashboardCommand.CMD_TERMINATE)
+                {
+                    return 0;
+                }
+                pipe = next;
             }
         }
     }
