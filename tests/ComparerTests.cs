@@ -34,6 +34,9 @@ namespace Tests
             Assert.Equal(-1, comparer.Compare(fourth, first));
             Assert.Equal(-1, comparer.Compare(first, third));
             Assert.Equal(-1, comparer.Compare(third, second));
+            // Two zeros fall back to the Tag, and a row equals itself.
+            Assert.Equal(1, comparer.Compare(Row(4, 0, 5, "a", 0.0), third));
+            Assert.Equal(0, comparer.Compare(third, third));
             comparer.Order = SortOrder.Descending;
             Assert.Equal(1, comparer.Compare(third, second));
             Assert.Equal(1, comparer.Compare(untagged, first));

@@ -98,8 +98,8 @@ namespace DashboardApp
                 double yData = (double)itemY.SubItems[Column].Tag;
 
                 // Positive values come first in ascending order, then zero, then negatives. Two
-                // negatives fall through to the item Tag. Example: 2.5, -1, 0, 1 sorts as 1, 2.5,
-                // 0, -1.
+                // zeros or two negatives fall through to the item Tag. Example: 2.5, -1, 0, 1
+                // sorts as 1, 2.5, 0, -1.
                 if (xData > 0 && yData > 0)
                 {
                     if (xData < yData)
@@ -119,11 +119,11 @@ namespace DashboardApp
                 {
                     ret = 1;
                 }
-                else if (xData >= 0)
+                else if (xData >= 0 && yData < 0)
                 {
                     ret = -1;
                 }
-                else if (yData >= 0)
+                else if (yData >= 0 && xData < 0)
                 {
                     ret = 1;
                 }

@@ -94,11 +94,8 @@ namespace DashboardApp
         /// <param name="e"></param>
         private void prevButton_Click(object sender, EventArgs e)
         {
-            // 表示するインフォ・メッセージのインデックスを更新
-            m_nEiDispInfoIdx--;
-
             // 画面表示を切り替える
-            SwitchEiDispInfo(m_nEiDispInfoIdx);
+            SwitchEiDispInfo(m_nEiDispInfoIdx - 1);
         }
 
         /// <summary>
@@ -108,11 +105,8 @@ namespace DashboardApp
         /// <param name="e"></param>
         private void nextButton_Click(object sender, EventArgs e)
         {
-            // 表示するインフォ・メッセージのインデックスを更新
-            m_nEiDispInfoIdx++;
-
             // 画面表示を切り替える
-            SwitchEiDispInfo(m_nEiDispInfoIdx);
+            SwitchEiDispInfo(m_nEiDispInfoIdx + 1);
         }
 
         /// <summary>
@@ -341,7 +335,7 @@ namespace DashboardApp
                 // With shell execute, the path may be any file the shell can open. Windows ignores
                 // CreateNoWindow in this mode.
                 procInfo.UseShellExecute = true;
-                Process.Start(procInfo);
+                Process.Start(procInfo)?.Dispose();
 
                 bRet = true;
             }
