@@ -58,6 +58,9 @@ namespace Tests
             {
                 process.Kill();
             }
+            // Without a timeout this also waits for the end of the output that is read in the
+            // background, which could otherwise read from a file opened after the pipe closed.
+            process.WaitForExit();
             process.Dispose();
         }
     }
