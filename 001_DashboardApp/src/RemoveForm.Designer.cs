@@ -125,7 +125,7 @@ namespace DashboardApp
             this.Name = "RemoveForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "ディスクの取り外し";
-            this.Load += new System.EventHandler(this.ReleaseForm_Load);
+            this.Load += new System.EventHandler(this.RemoveForm_Load);
             this.ResumeLayout(false);
         }
 

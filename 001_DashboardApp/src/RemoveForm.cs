@@ -21,7 +21,7 @@ namespace DashboardApp
             InitializeComponent();
         }
 
-        private void ReleaseForm_Load(object sender, EventArgs e)
+        private void RemoveForm_Load(object sender, EventArgs e)
         {
             SetItemName();
             SetDiskInfo(diskListView, Language, DiskInfoCollection);
