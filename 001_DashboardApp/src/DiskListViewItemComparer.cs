@@ -1,8 +1,6 @@
-using LanguageXML;
+using System;
 using System.Collections;
 using System.Windows.Forms;
-using StringComparer = System.StringComparer;
-using StringComparison = System.StringComparison;
 
 namespace DashboardApp
 {

@@ -6,8 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using StringComparer = System.StringComparer;
-using StringComparison = System.StringComparison;
 
 namespace DashboardApp
 {

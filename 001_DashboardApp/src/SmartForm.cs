@@ -4,8 +4,6 @@ using LanguageXML;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using StringComparer = System.StringComparer;
-using StringComparison = System.StringComparison;
 
 namespace DashboardApp
 {
